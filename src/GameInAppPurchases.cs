@@ -225,11 +225,13 @@ public class GameInAppPurchases : MonoBehaviour
 
             if (tempProductIdentifierID.Equals(productIdentifiers[ITEM_X2_CLICK_FOREVER]))
             {
+                purchaseX2ClickFOREVER = 1;
                 main.GetComponentsStore().BuyX2ClickForever();
             }
 
             if (tempProductIdentifierID.Equals(productIdentifiers[ITEM_3000_BOX_CLICKS]))
             {
+                purchase3000BoxClicks = 1;
                 main.GetComponentsStore().BuyTab3BoxCapacity3000();
             }
 

@@ -466,8 +466,8 @@ public class Main : MonoBehaviour
 
     /// <summary>
     /// Loads level and XP for whichever avatar matches the index. Only the matching call below does
-    /// anything. An index that matches none of them leaves level, XP and prefixes unchanged, and
-    /// UpdateAvatarSize then scales that index.
+    /// anything. Every avatar has its call, so each index loads that avatar's own level, XP and
+    /// prefixes before UpdateAvatarSize scales it.
     /// </summary>
     public void UpdateAvatarLevelAndXP(int lastSelectedAvatar)
     {
@@ -491,6 +491,7 @@ public class Main : MonoBehaviour
         UpdateAvatarLevelAndXP(lastSelectedAvatar, ScrollerItemSelected.SELECT_POLAR_BEAR,    ScrollerItemSelected.POLAR_BEAR);
         UpdateAvatarLevelAndXP(lastSelectedAvatar, ScrollerItemSelected.SELECT_BEAR_STUDENT,  ScrollerItemSelected.BEAR_STUDENT);
         UpdateAvatarLevelAndXP(lastSelectedAvatar, ScrollerItemSelected.SELECT_RHINO,         ScrollerItemSelected.RHINO);
+        UpdateAvatarLevelAndXP(lastSelectedAvatar, ScrollerItemSelected.SELECT_TURTLE,        ScrollerItemSelected.TURTLE);
 
         UpdateAvatarSize();
     }

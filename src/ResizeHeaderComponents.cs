@@ -36,6 +36,10 @@ public class ResizeHeaderComponents : MonoBehaviour
 
 	void Start ()
 	{
+		levelGUI = GameObject.Find (MainPrefs.LEVEL_GUI).transform;
+		levelRedPanelGUI = GameObject.Find (MainPrefs.LEVEL_RED_PANEL_GUI).transform;
+		levelGUIText = GameObject.Find (MainPrefs.LEVEL_GUI_TEXT).transform;
+		levelGUIXP = GameObject.Find (MainPrefs.LEVEL_GUI_TEXT_XP).transform;
 	}
 
 	/// <summary>
