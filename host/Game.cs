@@ -70,8 +70,8 @@ public class Game
                 Engine.PressKey(KeyCode.Escape);
                 Settle();
                 break;
-            case "wait":
-                Wait(float.Parse(arg, CultureInfo.InvariantCulture));
+            case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds):
+                Wait(seconds);
                 break;
             case "pause":
                 Engine.Broadcast("OnApplicationFocus", false);
@@ -395,29 +395,26 @@ public class Game
         main.eggDestroy = Obj("Egg_Destroy", null, false);
         main.eggDestroy.AddComponent<Egg>();
         Clip(main.eggDestroy.AddComponent<Animation>(), "AnimationEggDestroy");
-        string[] pets =
+        // Each pet's name, in the order of Main.CurrentAvatar's shop items, with its SELECT_ index.
+        var pets = new[]
         {
-            ScrollerItemSelected.CHICKEN, ScrollerItemSelected.BEAR_NINJA, ScrollerItemSelected.BEAR_ZOMBIE, ScrollerItemSelected.PENGUIN_BOY,
-            ScrollerItemSelected.OWL, ScrollerItemSelected.PENGUIN_UGLY, ScrollerItemSelected.MONKEY, ScrollerItemSelected.BEAR_STUDENT,
-            ScrollerItemSelected.RHINO, ScrollerItemSelected.FOX, ScrollerItemSelected.TIGER, ScrollerItemSelected.BEAVER,
-            ScrollerItemSelected.SKUNK, ScrollerItemSelected.LION, ScrollerItemSelected.POLAR_BEAR, ScrollerItemSelected.CROCODILE,
-            ScrollerItemSelected.BUNNY, ScrollerItemSelected.BULL, ScrollerItemSelected.KITTY, ScrollerItemSelected.PENGUIN_LADY,
-            ScrollerItemSelected.TURTLE
-        };
-        int[] selectIndices =
-        {
-            ScrollerItemSelected.SELECT_CHICKEN, ScrollerItemSelected.SELECT_BEAR_NINJA, ScrollerItemSelected.SELECT_BEAR_ZOMBIE, ScrollerItemSelected.SELECT_PENGUIN_BOY,
-            ScrollerItemSelected.SELECT_OWL, ScrollerItemSelected.SELECT_PENGUIN_UGLY, ScrollerItemSelected.SELECT_MONKEY, ScrollerItemSelected.SELECT_BEAR_STUDENT,
-            ScrollerItemSelected.SELECT_RHINO, ScrollerItemSelected.SELECT_FOX, ScrollerItemSelected.SELECT_TIGER, ScrollerItemSelected.SELECT_BEAVER,
-            ScrollerItemSelected.SELECT_SKUNK, ScrollerItemSelected.SELECT_LION, ScrollerItemSelected.SELECT_POLAR_BEAR, ScrollerItemSelected.SELECT_CROCODILE,
-            ScrollerItemSelected.SELECT_BUNNY, ScrollerItemSelected.SELECT_BULL, ScrollerItemSelected.SELECT_KITTY, ScrollerItemSelected.SELECT_PENGUIN_LADY,
-            ScrollerItemSelected.SELECT_TURTLE
+            (ScrollerItemSelected.CHICKEN, ScrollerItemSelected.SELECT_CHICKEN), (ScrollerItemSelected.BEAR_NINJA, ScrollerItemSelected.SELECT_BEAR_NINJA),
+            (ScrollerItemSelected.BEAR_ZOMBIE, ScrollerItemSelected.SELECT_BEAR_ZOMBIE), (ScrollerItemSelected.PENGUIN_BOY, ScrollerItemSelected.SELECT_PENGUIN_BOY),
+            (ScrollerItemSelected.OWL, ScrollerItemSelected.SELECT_OWL), (ScrollerItemSelected.PENGUIN_UGLY, ScrollerItemSelected.SELECT_PENGUIN_UGLY),
+            (ScrollerItemSelected.MONKEY, ScrollerItemSelected.SELECT_MONKEY), (ScrollerItemSelected.BEAR_STUDENT, ScrollerItemSelected.SELECT_BEAR_STUDENT),
+            (ScrollerItemSelected.RHINO, ScrollerItemSelected.SELECT_RHINO), (ScrollerItemSelected.FOX, ScrollerItemSelected.SELECT_FOX),
+            (ScrollerItemSelected.TIGER, ScrollerItemSelected.SELECT_TIGER), (ScrollerItemSelected.BEAVER, ScrollerItemSelected.SELECT_BEAVER),
+            (ScrollerItemSelected.SKUNK, ScrollerItemSelected.SELECT_SKUNK), (ScrollerItemSelected.LION, ScrollerItemSelected.SELECT_LION),
+            (ScrollerItemSelected.POLAR_BEAR, ScrollerItemSelected.SELECT_POLAR_BEAR), (ScrollerItemSelected.CROCODILE, ScrollerItemSelected.SELECT_CROCODILE),
+            (ScrollerItemSelected.BUNNY, ScrollerItemSelected.SELECT_BUNNY), (ScrollerItemSelected.BULL, ScrollerItemSelected.SELECT_BULL),
+            (ScrollerItemSelected.KITTY, ScrollerItemSelected.SELECT_KITTY), (ScrollerItemSelected.PENGUIN_LADY, ScrollerItemSelected.SELECT_PENGUIN_LADY),
+            (ScrollerItemSelected.TURTLE, ScrollerItemSelected.SELECT_TURTLE)
         };
         main.gameObjCharacters = new GameObject[pets.Length];
-        for (int i = 0; i < pets.Length; i++)
+        foreach (var (pet, index) in pets)
         {
-            main.gameObjCharacters[selectIndices[i]] = Obj("Character_" + pets[i], null);
-            main.gameObjCharacters[selectIndices[i]].AddComponent<Animator>();
+            main.gameObjCharacters[index] = Obj("Character_" + pet, null);
+            main.gameObjCharacters[index].AddComponent<Animator>();
         }
 
         // Floating numbers, coins and diamonds are cloned from prefabs that stay off the screen.
@@ -444,8 +441,8 @@ public class Game
         avatar.textureButtonCoinsDisable = Texture("button_coins_disable");
         avatar.textureButtonDiamonds = Texture("button_diamonds");
         avatar.textureButtonDiamondsDisable = Texture("button_diamonds_disable");
-        main.shopItems = pets.Select(p => Obj("Shop_" + p, characters.transform)).ToArray();
-        foreach (var pet in pets)
+        main.shopItems = pets.Select(p => Obj("Shop_" + p.Item1, characters.transform)).ToArray();
+        foreach (var (pet, _) in pets)
         {
             Obj(pet, characters.transform).AddComponent<ScrollerItemSelected>();
         }

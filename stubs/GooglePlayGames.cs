@@ -28,11 +28,11 @@ namespace GooglePlayGames
             Debug.Log("Google Play Games: signed out");
         }
 
-        public bool ReportScore(long score, string leaderboardId)
+        public void ReportScore(long score, string leaderboardId)
         {
             if (!IsSignedIn)
             {
-                return false;
+                return;
             }
             if (!leaderboards.TryGetValue(leaderboardId, out var scores))
             {
@@ -42,7 +42,6 @@ namespace GooglePlayGames
             {
                 scores[LOCAL_PLAYER] = score;
             }
-            return true;
         }
 
         public void ShowLeaderboardUI(string leaderboardId)

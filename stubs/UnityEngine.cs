@@ -166,21 +166,37 @@ namespace UnityEngine
             public IEnumerator steps;
             private float wait;
 
+            private int frame = Time.frameCount;
+
             public bool MoveNext()
             {
-                if (!steps.MoveNext())
+                try
                 {
+                    if (!steps.MoveNext())
+                    {
+                        return false;
+                    }
+                }
+                catch (Exception e)
+                {
+                    // Unity logs a coroutine's exception and ends that coroutine.
+                    Debug.Log("exception in a coroutine of " + owner.gameObject.name + ": " + e);
                     return false;
                 }
                 wait = steps.Current is WaitForSeconds w ? w.seconds : 0f;
                 return true;
             }
 
+            /// <summary>A coroutine goes on from the frame after it yielded, while its object is active.</summary>
             public void Step(float deltaTime)
             {
                 if (!owner.gameObject.activeInHierarchy)
                 {
                     routines.Remove(this);
+                    return;
+                }
+                if (frame == Time.frameCount)
+                {
                     return;
                 }
                 wait -= deltaTime;
@@ -196,18 +212,18 @@ namespace UnityEngine
     {
         public string name { get; set; }
 
-        public static T Instantiate<T>(T original) where T : Object
+        /// <summary>A copy of the prefab and its children, with copies of their components.</summary>
+        public static GameObject Instantiate(GameObject original)
         {
-            var go = original as GameObject ?? (original as Component).gameObject;
-            var clone = go.Clone(null);
+            var clone = original.Clone(null);
             Engine.Wake(clone);
-            return original is GameObject ? clone as T : clone.components[go.components.IndexOf(original as Component)] as T;
+            return clone;
         }
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             var clone = Instantiate(original);
-            (clone as GameObject ?? (clone as Component).gameObject).transform.position = position;
+            clone.transform.position = position;
             return clone;
         }
     }
@@ -304,26 +320,17 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
+    public class MonoBehaviour : Component
     {
-    }
-
-    public class MonoBehaviour : Behaviour
-    {
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public void StartCoroutine(IEnumerator routine)
         {
             Engine.StartRoutine(this, routine);
-            return new Coroutine();
         }
 
         public static void print(object message)
         {
             Debug.Log(message);
         }
-    }
-
-    public class Coroutine
-    {
     }
 
     public class WaitForSeconds
