@@ -10,7 +10,8 @@ namespace GooglePlayGames
     {
         private const string LOCAL_PLAYER = "local player";
 
-        private readonly Dictionary<string, Dictionary<string, long>> leaderboards = new Dictionary<string, Dictionary<string, long>>();
+        /// <summary>The local player's best score on each leaderboard.</summary>
+        private readonly Dictionary<string, long> bestScores = new Dictionary<string, long>();
 
         public static PlayGamesPlatform Instance { get; } = new PlayGamesPlatform();
 
@@ -34,27 +35,16 @@ namespace GooglePlayGames
             {
                 return;
             }
-            if (!leaderboards.TryGetValue(leaderboardId, out var scores))
+            if (!bestScores.TryGetValue(leaderboardId, out var best) || score > best)
             {
-                leaderboards[leaderboardId] = scores = new Dictionary<string, long>();
-            }
-            if (!scores.TryGetValue(LOCAL_PLAYER, out var best) || score > best)
-            {
-                scores[LOCAL_PLAYER] = score;
+                bestScores[leaderboardId] = score;
             }
         }
 
         public void ShowLeaderboardUI(string leaderboardId)
         {
-            var lines = new List<string>();
-            if (leaderboards.TryGetValue(leaderboardId, out var scores))
-            {
-                foreach (var entry in scores)
-                {
-                    lines.Add(entry.Key + " " + entry.Value);
-                }
-            }
-            Debug.Log("Google Play Games: leaderboard " + leaderboardId + ": " + string.Join(", ", lines));
+            Debug.Log("Google Play Games: leaderboard " + leaderboardId + ": "
+                + (bestScores.TryGetValue(leaderboardId, out var best) ? LOCAL_PLAYER + " " + best : ""));
         }
     }
 }
