@@ -479,6 +479,12 @@ public class ClickEffectButtonAction : MonoBehaviour {
                 main.GetGameInAppPurchases().textSavePurchasesInvalidEmail.text = GameInAppPurchases.TEXT_INVALID_EMAIL_ADDRESS;
             }
         }
+        // WEB_BUTTON_SAVE_PURCHASES_X
+        if (name.Equals(MainPrefs.BUTTON_SAVE_PURCHASES_X))
+        {
+            PlayClick();
+            main.GetGameInAppPurchases().HideFormSavePurchases();
+        }
 
         // Gold coins
         // --
@@ -631,7 +637,7 @@ public class ClickEffectButtonAction : MonoBehaviour {
             main.componentsFormStore.Tab1X2ClickBuy(ComponentsFormStore.COINS_DOUBLE_CLICK_12_HOURS);
         }
         // WEB_BUTTON_DOUBLE_CLICK_FREE
-        if (name.Equals(MainPrefs.BUTTON_DOUBLE_CLICK_FREE))
+        if (name.Equals(MainPrefs.BUTTON_DOUBLE_CLICK_FREE) || name.Equals(MainPrefs.USE_BUTTON_DOUBLE_CLICK_FREE))
         {
             // Both branches play the same click, so the sound does not depend on whether a video
             // is available.

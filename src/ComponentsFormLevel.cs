@@ -38,9 +38,9 @@ public class ComponentsFormLevel : MonoBehaviour {
 		UpdateDiamondsText ("+ " + diamondsToGive.ToString ());
 		main.UpdateDiamondsGUI ();
 
-		// Shown for levels 2 to 19 and then only for the listed levels up to 100; level 1, 20, 21
+		// Shown for levels 2 to 20 and then only for the listed levels up to 100; level 1, 21
 		// and anything above 100 hide it.
-		if ((level > 1 && level < 20) || 
+		if ((level > 1 && level < 21) || 
 			(level == 22 || level == 25 || level == 30 || level == 32 || level == 35 || 
 				level == 40 || level == 42 || level == 45 || level == 50 || level == 52 || 
 				level == 55 || level == 60 || level == 62 || level == 65 || level == 70 || 

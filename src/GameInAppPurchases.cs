@@ -822,8 +822,6 @@ public class GameInAppPurchases : MonoBehaviour
     public void RestorePurchases()
     {
         StartCoroutine(RestoreConsumableNonConsumablePurchasesFromServer());
-
-        restorePurchases = true;
     }
 
     public void RestoreNonConsumablePurchases()

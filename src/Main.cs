@@ -1335,7 +1335,7 @@ public class Main : MonoBehaviour
         CheckLevel(trans, 17, scaleXYZStep);
         CheckLevel(trans, 18, scaleXYZStep);
         CheckLevel(trans, 19, scaleXYZStep);
-        // There is a gap between 19 and 21, so no step is added on reaching level 20. Thresholds
+        // There is a gap between 19 and 21, so no step is added on reaching level 21. Thresholds
         // at and after this line only change the size when they are crossed.
         CheckLevel(trans, 21, scaleXYZStep);
         CheckLevel(trans, 24, scaleXYZStep);
@@ -1619,6 +1619,11 @@ public class Main : MonoBehaviour
 
             if (anyFormIsVisible)
             {
+                // Back on the avatars form undoes the browsing, as its X does.
+                if (forms[FORM_CHARACTERS].activeSelf)
+                {
+                    UserClickXOnTheAvatarsForm();
+                }
                 HideAllForms();
             }
             else

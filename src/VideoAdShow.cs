@@ -71,6 +71,7 @@ public class VideoAdShow : MonoBehaviour
         if (Type == VIDEO_WIN_X2_10_SECONDS)
         {
             main.GetComponentsStore().Tab1X2ClickBuy(ComponentsFormStore.COINS_DOUBLE_CLICK_FREE);
+            main.componentsFormPowerUp.UpdateFormText();
             main.ShowHint(HintFadeOut.TYPE_X2_CLICK);
         }
 

@@ -55,6 +55,9 @@ public class AdsTests
         Assert.Contains("coins 355", screen);
         Assert.Contains("Double_Click_10s_Button [button_coins_enable] \"7\"", screen);
         Assert.Contains("\"+ 10s\" [icon_x2_click]", play.Do("wait 0.2"));
+
+        screen = play.Do("tap Button_Power_Ups", "tap Use_Double_Click_FREE_Button", "wait 0.2");
+        Assert.Contains("Use_Double_Click_10s_Button \"8\"", screen);
     }
 
     [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 public class AvatarTests
 {
     [Fact]
-    public void BrowsingShowsPricesRefusesWhatIsTooDearAndXRestoresThePet()
+    public void BrowsingShowsPricesRefusesWhatIsTooDearAndXOrBackRestoresThePet()
     {
         using var play = new Play(Play.Prefs(""));
 
@@ -25,6 +25,9 @@ public class AvatarTests
         Assert.Equal(ScrollerItemSelected.SELECT_CHICKEN, play.Game.Main.selectAvatar.LastSelectedAvatar);
         Assert.Contains("\"SELECTED\", Form_Characters_Leaderboard", play.Do("tap Button_Avatars"));
         Assert.Contains("Text_Avatar_Name \"CHICKEN\"", play.Screen);
+
+        play.Do("select OWL", "back");
+        Assert.Contains("pet: egg (CHICKEN)", play.Do("tap Avatar_Collider"));
     }
 
     [Fact]

@@ -62,9 +62,15 @@ public class PurchaseTests
         {
             using var play = new Play(Play.Prefs(""));
             var screen = Restore(play, email);
-            Assert.Contains("coins 660", screen);
+            Assert.Contains("coins 660 | diamonds " + (restore == 1 ? 26 : 96), screen);
             Assert.Contains("header y 2.957", screen);
             Assert.DoesNotContain("Button_Restore_Purchases", play.Do("tap Money_GUI"));
+            if (restore == 1)
+            {
+                // A purchase after a restore is saved with the restored address.
+                IAPCross.Instance.PayForTest("com.belreno.growapet.buy.60diamonds");
+                Assert.Contains("log: 1 record added", play.Do("tap Diamonds_GUI", "tap Button_Diamonds_1_99"));
+            }
         }
 
         using (var play = new Play(Play.Prefs("")))
@@ -110,6 +116,12 @@ public class PurchaseTests
 
         using (var play = new Play(Play.Prefs("")))
         {
+            IAPCross.Instance.PayForTest("com.belreno.growapet.buy.60diamonds");
+            Assert.Contains("form Form_Save_Purchases", play.Do("tap Diamonds_GUI", "tap Button_Diamonds_1_99"));
+            var screen = play.Do("tap Button_Save_Purchases_X");
+            Assert.DoesNotContain("Form_Save_Purchases", screen);
+            Assert.Contains("diamonds 96", screen);
+
             Restore(play, email);
             Assert.True(play.Player.IsDoubleClick);
             Assert.Contains("\"SELECT\"", play.Do("tap Button_Avatars", "select RHINO"));

@@ -66,14 +66,14 @@ public class TapTests
     [Fact]
     public void ThePetGrowsAtTheLevelThresholds()
     {
-        using var play = new Play(Play.Prefs("\"PREFIX_AVATAR_LEVEL_CHICKEN\":5,\"PREFIX_AVATAR_XP_CHICKEN\":2"));
+        using var play = new Play(Play.Prefs("\"PREFIX_AVATAR_LEVEL_CHICKEN\":19,\"PREFIX_AVATAR_XP_CHICKEN\":2"));
 
-        Assert.Contains("pet: CHICKEN (size 0.670)", play.Screen);
+        Assert.Contains("pet: CHICKEN (size 1.290)", play.Screen);
 
-        // Level 5 to 6 crosses threshold 5 only.
+        // Level 19 to 20 crosses threshold 19 only.
         play.Repeat(2, "tap Avatar_Collider");
-        Assert.Contains("level 6", play.Screen);
-        Assert.Contains("pet: CHICKEN (size 0.705)", play.Screen);
+        Assert.Contains("level 20", play.Screen);
+        Assert.Contains("pet: CHICKEN (size 1.325)", play.Screen);
         Assert.Contains("Text_Avatar_Size \"+ SIZE\"", play.Screen);
     }
 }
