@@ -201,23 +201,23 @@ public class ComponentsFormAvatar : MonoBehaviour {
 		} else if ((price.ToString().Length == 5) &&
 			(type == TYPE_COINS)) {
 			textPrice.text = ("   " + price);
-			// Uses <= rather than <, so a balance exactly equal to the price still shows the
-			// disabled texture.
-			if (main.player.Coins <= price) {
+			// A balance exactly equal to the price can buy, as in Main, so it shows the enabled
+			// texture.
+			if (main.player.Coins < price) {
 				rendererButton.material.mainTexture = textureButtonCoinsDisable;
 			} else {
 				rendererButton.material.mainTexture = textureButtonCoins;
 			}
 		} else if (type == TYPE_COINS) {
 			textPrice.text = ("  " + price);
-			if (main.player.Coins <= price) {
+			if (main.player.Coins < price) {
 				rendererButton.material.mainTexture = textureButtonCoinsDisable;
 			} else {
 				rendererButton.material.mainTexture = textureButtonCoins;
 			}
 		} else if (type == TYPE_DIAMONDS) {
 			textPrice.text = ("  " + price);
-			if (main.player.Diamonds <= price) {
+			if (main.player.Diamonds < price) {
 				rendererButton.material.mainTexture = textureButtonDiamondsDisable;
 			} else {
 				rendererButton.material.mainTexture = textureButtonDiamonds;

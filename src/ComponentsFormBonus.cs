@@ -34,8 +34,8 @@ public class ComponentsFormBonus : MonoBehaviour {
 			// TIME PASSED CALCULATION
 			TimeSpan ts = now.Subtract(dtLastBonusDay);
 
-			// The value is read twice; the copy is bumped on a next-day login, while the original
-			// decides whether the previous run has finished.
+			// The value is read twice; the copy is bumped on a next-day login, or re-read after a
+			// reset, while the original decides whether the previous run has finished.
 			int totalRewardedDaysOriginal = GetTotalRewardedDays ();
 			int totalRewardedDays = GetTotalRewardedDays ();
 
@@ -46,6 +46,7 @@ public class ComponentsFormBonus : MonoBehaviour {
 				// grant day 1 again, and the date is re-read so the gap becomes 0.
 				PlayerPrefs.SetInt (MainPrefs.PREFS_FIRST_BONUS_DAY, 0);
 				ResetRewards ();
+				totalRewardedDays = GetTotalRewardedDays ();
 
 				strDateTime = PlayerPrefs.GetString(
 					MainPrefs.PREFS_LAST_BONUS_DAY_DATE_TIME, now.ToString());

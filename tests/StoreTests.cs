@@ -136,6 +136,7 @@ public class StoreTests
         using (var play = new Play(Play.Prefs("\"PREFS_LAST_BONUS_DAY\":16,\"PREFS_FIRST_BONUS_DAY\":1", yesterday)))
         {
             Assert.Equal(1, play.Game.Main.GetComponent<ComponentsFormBonus>().GetTotalRewardedDays());
+            Assert.Contains("diamonds 26", play.Screen);
             Assert.Contains("diamonds 26", play.Do("pause"));
         }
     }
