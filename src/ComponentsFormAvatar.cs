@@ -85,7 +85,7 @@ public class ComponentsFormAvatar : MonoBehaviour {
 
 		// The chicken costs nothing, so it is always treated as owned and shows SELECT without a
 		// stored flag.
-		prefChicken = (int) 1;
+		prefChicken = 1;
 		prefBearNinja = PlayerPrefs.GetInt (MainPrefs.PREF_BEAR_NINJA_BOUGHT, 0);
 		prefBearZombie = PlayerPrefs.GetInt (MainPrefs.PREF_BEAR_ZOMBIE_BOUGHT, 0);
 		prefPenguinBoy = PlayerPrefs.GetInt (MainPrefs.PREF_PENGUIN_BOY_BOUGHT, 0);
@@ -113,7 +113,7 @@ public class ComponentsFormAvatar : MonoBehaviour {
 	/// button already shows SELECT, so the caller must stop before the price branch overwrites it.
 	/// </summary>
 	private bool CheckIfItemIsBought(int currentSelectIndex, int scrollerIndex, int pref){
-		if (currentSelectIndex == scrollerIndex && pref == (int)1) {
+		if (currentSelectIndex == scrollerIndex && pref == 1) {
 			textPrice.text = ("SELECT");
 			rendererButton.material.mainTexture = textureButtonFree;
 			return true;

@@ -11,7 +11,7 @@ public class NeverSleep : MonoBehaviour
     void Start()
     {
         //Do not let the device sleep while playing the game
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
 }
