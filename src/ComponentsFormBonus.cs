@@ -106,8 +106,7 @@ public class ComponentsFormBonus : MonoBehaviour {
 	}
 
 	public int GetTotalRewardedDays(){
-		int totalRewardedDays = PlayerPrefs.GetInt (MainPrefs.PREFS_LAST_BONUS_DAY, 1);
-		return totalRewardedDays;
+		return PlayerPrefs.GetInt (MainPrefs.PREFS_LAST_BONUS_DAY, 1);
 	}
 
 	/// <summary>

@@ -81,7 +81,6 @@ public class ComponentsFormCapacity : MonoBehaviour {
 
 	public void UpdateFormText(){
 		int capacity = main.player.BoxCapacity;
-		int cpm = main.player.ClickPerMinute;
 		allClicksInTheBox = CalculateAllClicksInTheBox ();
 
 		if (allClicksInTheBox > capacity) {

@@ -184,8 +184,7 @@ public class Main : MonoBehaviour
     {
         PlayerPrefs.SetInt(MainPrefs.PREF_HIDE_ADS, 1);
 
-        var showAdText = GameObject.Find(MainPrefs.ADS).GetComponent<ShowAds>();
-        showAdText.Show = 1;
+        GameObject.Find(MainPrefs.ADS).GetComponent<ShowAds>().Show = 1;
     }
 
     public Player GetPlayer()
@@ -506,9 +505,8 @@ public class Main : MonoBehaviour
         {
             print(name + " : " + lastSelectedAvatar);
 
-            string namePrefix = name;
-            selectAvatar.LevelPrefix = MainPrefs.PREFIX_AVATAR_LEVEL + namePrefix;
-            selectAvatar.XPPrefix    = MainPrefs.PREFIX_AVATAR_XP    + namePrefix;
+            selectAvatar.LevelPrefix = MainPrefs.PREFIX_AVATAR_LEVEL + name;
+            selectAvatar.XPPrefix    = MainPrefs.PREFIX_AVATAR_XP    + name;
 
             selectAvatar.LastSelectedAvatar = arrayItem;
 
@@ -1133,14 +1131,10 @@ public class Main : MonoBehaviour
         SelectShopItem(shopItem);
         SetAvatarNameText(name);
 
-        string namePrefix = name;
-        selectAvatar.LevelPrefix = MainPrefs.PREFIX_AVATAR_LEVEL + namePrefix;
+        selectAvatar.LevelPrefix = MainPrefs.PREFIX_AVATAR_LEVEL + name;
         int levelInt = PlayerPrefs.GetInt(selectAvatar.LevelPrefix, 0);
 
-        selectAvatar.XPPrefix = MainPrefs.PREFIX_AVATAR_XP + namePrefix;
-        // This reads with the egg click count as its default, whatever level the avatar is at. The
-        // value is only held in a local here.
-        int xpInt = PlayerPrefs.GetInt(selectAvatar.XPPrefix, Player.EGG_MAX_CLICKS);
+        selectAvatar.XPPrefix = MainPrefs.PREFIX_AVATAR_XP + name;
 
         selectAvatar.LastSelectedAvatar = avatarArray;
 
@@ -1643,8 +1637,6 @@ public class Main : MonoBehaviour
         {
             Ray        ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
-
-            hit = new RaycastHit();
 
             if (Physics.Raycast(ray, out hit))
             {
