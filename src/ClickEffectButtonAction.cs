@@ -393,7 +393,7 @@ public class ClickEffectButtonAction : MonoBehaviour {
         if(name.Equals(MainPrefs.ABOUT_GP_LOGOUT))
         {
             PlayClick();
-            main.GetAchievements().LoginOrSingOut();
+            main.GetAchievements().LoginOrSignOut();
         }
         // ABOUT_FB_LOGOUT
         if (name.Equals(MainPrefs.ABOUT_FB_LOGOUT))
@@ -452,7 +452,7 @@ public class ClickEffectButtonAction : MonoBehaviour {
                 main.GetGameInAppPurchases().HideFormRestorePurchases();
 
                 // send purchase order times
-                main.GetGameInAppPurchases().StartCarotineSendRestoreTimesToServer();
+                main.GetGameInAppPurchases().StartCoroutineSendRestoreTimesToServer();
             }
             else
             {

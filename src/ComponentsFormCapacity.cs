@@ -72,8 +72,8 @@ public class ComponentsFormCapacity : MonoBehaviour {
 		int cpm = main.player.ClickPerMinute;
 		string strDateTime = PlayerPrefs.GetString(
 			MainPrefs.PREFS_DATE_TIME_ALL_CLICKS_IN_THE_BOX, now.ToString());
-		DateTime dtLastBonusDay = DateTime.Parse(strDateTime);
-		TimeSpan ts = DateTime.Now.Subtract(dtLastBonusDay);
+		DateTime dtLastCollect = DateTime.Parse(strDateTime);
+		TimeSpan ts = DateTime.Now.Subtract(dtLastCollect);
 		// The minutes are truncated before multiplying: 7.9 minutes at 3 clicks per minute gives 7
 		// * 3 = 21.
 		return (int)ts.TotalMinutes * cpm;

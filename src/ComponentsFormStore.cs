@@ -470,10 +470,10 @@ public class ComponentsFormStore : MonoBehaviour {
 	/// Overwrites the stored capacity with this tier's value, whether it is higher or lower than
 	/// the current capacity.
 	/// </summary>
-	private void SaveTab3Item(int coins, string prefCapacity, int prefBoxAllCliks) {
+	private void SaveTab3Item(int coins, string prefCapacity, int prefBoxAllClicks) {
 		PlayerPrefs.SetInt(prefCapacity, 1);
-		PlayerPrefs.SetInt(MainPrefs.PREFS_CAPACITY, prefBoxAllCliks);
-		main.player.BoxCapacity = prefBoxAllCliks;
+		PlayerPrefs.SetInt(MainPrefs.PREFS_CAPACITY, prefBoxAllClicks);
+		main.player.BoxCapacity = prefBoxAllClicks;
 		main.GetSounds().Play(Sounds.BUY_ITEM);
 		PlayerPrefs.Save();
 		

@@ -38,7 +38,7 @@ public class ComponentsPowerUp : MonoBehaviour {
 			// The count is decremented before the timer starts, so the boost is used up even if a
 			// timer is already running.
 			main.player.DoubleClick10s--;
-			main.GetX2Timer().StarTimer(PowerUpTimer.DOUBLE_CLICK_10_SECONDS);
+			main.GetX2Timer().StartTimer(PowerUpTimer.DOUBLE_CLICK_10_SECONDS);
 		}
 
 		if (use == USE_DOUBLE_CLICK_30_SECONDS) {
@@ -48,7 +48,7 @@ public class ComponentsPowerUp : MonoBehaviour {
 			}
 			
 			main.player.DoubleClick30s--;
-			main.GetX2Timer().StarTimer(PowerUpTimer.DOUBLE_CLICK_30_SECONDS);
+			main.GetX2Timer().StartTimer(PowerUpTimer.DOUBLE_CLICK_30_SECONDS);
 		}
 		
 		if (use == USE_DOUBLE_CLICK_1_MINUTE) {		
@@ -58,7 +58,7 @@ public class ComponentsPowerUp : MonoBehaviour {
 			}
 			
 			main.player.DoubleClick1m--;
-			main.GetX2Timer().StarTimer(PowerUpTimer.DOUBLE_CLICK_1_MINUTE);
+			main.GetX2Timer().StartTimer(PowerUpTimer.DOUBLE_CLICK_1_MINUTE);
 		}
 
 		if (use == USE_DOUBLE_CLICK_1_HOUR) {		
@@ -68,7 +68,7 @@ public class ComponentsPowerUp : MonoBehaviour {
 			}
 			
 			main.player.DoubleClick1h--;
-			main.GetX2Timer().StarTimer(PowerUpTimer.DOUBLE_CLICK_1_HOUR);
+			main.GetX2Timer().StartTimer(PowerUpTimer.DOUBLE_CLICK_1_HOUR);
 		}
 
 		if (use == USE_DOUBLE_CLICK_12_HOURS) {		
@@ -78,7 +78,7 @@ public class ComponentsPowerUp : MonoBehaviour {
 			}
 			
 			main.player.DoubleClick12h--;
-			main.GetX2Timer().StarTimer(PowerUpTimer.DOUBLE_CLICK_12_HOURS);
+			main.GetX2Timer().StartTimer(PowerUpTimer.DOUBLE_CLICK_12_HOURS);
 		}
 		
 		UpdateFormText();

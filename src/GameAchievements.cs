@@ -20,7 +20,7 @@ public class GameAchievements : MonoBehaviour
         PlayGamesPlatform.Instance.ShowLeaderboardUI(leaderboardId);
     }
 
-    public void LoginOrSingOut()
+    public void LoginOrSignOut()
     {
         if (PlayGamesPlatform.Instance.IsSignedIn)
         {

@@ -516,7 +516,7 @@ public class GameInAppPurchases : MonoBehaviour
         formRestorePurchases.SetActive(false);
     }
 
-    public void StartCarotineSendRestoreTimesToServer()
+    public void StartCoroutineSendRestoreTimesToServer()
     {
         StartCoroutine(SendRestoreTimesToServer());
     }

@@ -18,13 +18,13 @@ public class HintHands : MonoBehaviour
     {
         // At most one of these shows, since the store hint needs its flag at 0 and the power-ups
         // hint needs it at 1. The egg hint waits for ShowHintHandEgg.
-        HideAllHits();
+        HideAllHints();
 
         ShowHintStore();
         ShowHintPowerUps();
     }
 
-    private void HideAllHits()
+    private void HideAllHints()
 	{
         for(int i = 0; i < hints.Length; i++)
 		{

@@ -28,7 +28,7 @@ public class PowerUpTimer : MonoBehaviour
         seconds = PlayerPrefs.GetInt(MainPrefs.PREFS_X2_CLICK_SECONDS, 0);
         if (seconds > 0)
         {
-            StarTimer(seconds);
+            StartTimer(seconds);
         }
 
     }
@@ -46,7 +46,7 @@ public class PowerUpTimer : MonoBehaviour
     /// <summary>
     /// Sets the remaining seconds without clearing the partial second already counted.
     /// </summary>
-    public void StarTimer(int seconds)
+    public void StartTimer(int seconds)
     {
         isStarted = true;
         this.seconds = seconds;

@@ -44,7 +44,7 @@ public class TapTests
 
         Assert.Contains("xp 98/100", play.Do("tap Avatar_Collider"));
 
-        play.Game.Main.GetX2Timer().StarTimer(10);
+        play.Game.Main.GetX2Timer().StartTimer(10);
         Assert.Contains("xp 94/100", play.Do("tap Avatar_Collider"));
 
         Assert.Contains("xp 82/100", play.Do("tap2 Avatar_Collider"));
